@@ -7,21 +7,19 @@ public class facingright : MonoBehaviour
     {
         facingrightt = true;
     }
-    private void fixedUpdate()
+    private void FixedUpdate()
     {
         float horizontal = Input.GetAxis("Horizontal");
         flip(horizontal);
     }
     private void flip(float horizontal)
     {
-        // Both tests use 0.804, so a reading above it while facing left, or below it while facing
-        // right, flips.
-        if (horizontal > 0.804 && !facingrightt || horizontal < 0.804 && facingrightt)
+        // Flips on a reading above 0.804 while facing left, or below -0.804 while facing right.
+        if (horizontal > 0.804 && !facingrightt || horizontal < -0.804 && facingrightt)
         {
             facingrightt = !facingrightt;
             Vector3 scale = transform.localScale;
-            // Sets scale.x to -1 rather than negating it.
-            scale.x = -1;
+            scale.x = -scale.x;
             transform.localScale = scale;
         }
     }

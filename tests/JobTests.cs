@@ -174,6 +174,18 @@ public class JobTests
     }
 
     [Fact]
+    public void FacesTheWayOfTheInput()
+    {
+        var player = Add<facingright>().transform;
+        foreach (var (input, scale) in new[] { (1f, 1f), (-1f, -1f), (0f, -1f), (1f, 1f), (0f, 1f) })
+        {
+            Input.axes["Horizontal"] = input;
+            Host.Frame(0.1f);
+            Assert.Equal(scale, player.localScale.x);
+        }
+    }
+
+    [Fact]
     public void WandererMovesAtSpeedToASpot()
     {
         var wander = Add<randommovement>();
