@@ -19,7 +19,7 @@ public class JobTests
         Time.time = 0;
         Time.timeScale = 1;
         stopgame.gameispaused = false;
-        PlayerPrefs.path = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".json");
+        File.Delete(PlayerPrefs.path = Path.Combine(Path.GetTempPath(), "JobTests.PlayerPrefs.json"));
     }
 
     static GameObject Obj(string tag = "Untagged") => new GameObject(tag) { tag = tag };
