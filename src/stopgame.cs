@@ -32,6 +32,8 @@ public class stopgame : MonoBehaviour
     {
         // Loads "Menu", while gotogame loads "menu".
         SceneManager.LoadScene("Menu");
+        Time.timeScale = 1f;
+        gameispaused = false;
 
     }
 }

@@ -151,7 +151,9 @@ public class JobTests
         Assert.Equal((true, 0f, true), (stop.pausemenuui.activeSelf, Time.timeScale, stopgame.gameispaused));
         stop.resume();
         Assert.Equal((false, 1f, false), (stop.pausemenuui.activeSelf, Time.timeScale, stopgame.gameispaused));
+        stop.pause();
         Load(stop.main, "Menu");
+        Assert.Equal((1f, false), (Time.timeScale, stopgame.gameispaused));
         stop.OnApplicationQuit();
         Assert.True(Host.quitting);
     }
